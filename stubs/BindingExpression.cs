@@ -39,6 +39,8 @@ namespace System.Windows.Data
                 if (_watched != null)
                     _watched.PropertyChanged += SourceChanged;
             }
+            if (source == null)
+                return;
             var value = Get(source, Binding.Path);
             if (Binding.Converter != null)
                 value = Binding.Converter.Convert(value, Property.PropertyType, null, CultureInfo.CurrentCulture);

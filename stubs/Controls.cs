@@ -103,6 +103,7 @@ namespace System.Windows.Controls
                     return;
                 _itemsSource = value;
                 _containers = null;
+                _containers = Containers;
             }
         }
 
