@@ -102,8 +102,7 @@ namespace System.Windows.Controls
                 if (value == _itemsSource)
                     return;
                 _itemsSource = value;
-                _containers = null;
-                _containers = Containers;
+                _containers = Build();
             }
         }
 
@@ -112,7 +111,12 @@ namespace System.Windows.Controls
         /// <summary>One element per item, built from ItemTemplate with the item as DataContext.</summary>
         internal List<FrameworkElement> Containers
         {
-            get { return _containers ?? (_containers = (ItemsSource ?? Items).Cast<object>().Select(Contain).ToList()); }
+            get { return _containers ?? (_containers = Build()); }
+        }
+
+        private List<FrameworkElement> Build()
+        {
+            return (ItemsSource ?? Items).Cast<object>().Select(Contain).ToList();
         }
 
         internal virtual FrameworkElement Contain(object item)

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Data;
-using System.Windows.Navigation;
 using System.Xml.Linq;
 using WindowsPhone;
 
