@@ -52,8 +52,8 @@ namespace TwoHundredSitups
             var serializer = new DataContractSerializer(typeof(T));
             try
             {
-                // FileMode.Create replaces any earlier file whole; a failed write is silently
-                // ignored, so a partly written file may be left behind.
+                // FileMode.Create replaces any earlier file whole; a failed write is passed on to
+                // the caller, though a partly written file may be left behind.
                 using (var stream = new IsolatedStorageFileStream(Path.Combine(_folderName, filename), FileMode.Create, _storageArea))
                 {
                     serializer.WriteObject(stream, obj);
@@ -61,6 +61,7 @@ namespace TwoHundredSitups
             }
             catch (Exception e)
             {
+                throw;
             }
         }
     }

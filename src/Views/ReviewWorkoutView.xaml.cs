@@ -70,8 +70,8 @@ namespace TwoHundredSitups.Views
 
         private void SaveWorkoutCommand(object sender, RoutedEventArgs routedEventArgs)
         {
-            // Any exception is swallowed, leaving the user on this page with nothing saved and no
-            // message.
+            // Any exception is passed on to the app's bug report, leaving the user on this page to
+            // save again.
             try
             {
                 if (WorkoutIsValid()) 
@@ -94,6 +94,7 @@ namespace TwoHundredSitups.Views
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

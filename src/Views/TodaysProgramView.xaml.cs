@@ -155,8 +155,10 @@ namespace TwoHundredSitups.Views
 					RaisePropertyChanged("CurrentSet");
 
 					// After the last set there is no rest, so the page goes straight to Finished.
+					// A second tap before the fade-out completes must not attach its continuation twice.
 					if ((_state.CurrentSet + 1) >= Sets.Count)
 					{
+						FadeOutInfo.Completed -= ToFinished;
 						FadeOutInfo.Completed += ToFinished;
 						FadeOutInfo.Begin();
 					}
@@ -166,6 +168,7 @@ namespace TwoHundredSitups.Views
 						// Unlike GetWorkout, this call takes the zero-based week and day.
 						IntermissionSecondsLeft = program.GetRestTime(_state.Week, _state.Day);
 
+						FadeOutInfo.Completed -= ToIntermission;
 						FadeOutInfo.Completed += ToIntermission;
 						FadeOutInfo.Begin();
 					}
@@ -236,10 +239,16 @@ namespace TwoHundredSitups.Views
 
 		/// <summary>
 		/// This is reached either from the timer or from the button. The handler is detached and
-		/// the timer dropped, so there is no second tick later.
+		/// the timer dropped, so there is no second tick later. A tap while the rest fades out finds
+		/// no timer: that rest has already ended.
 		/// </summary>
 		private void EndIntermission()
 		{
+			if (_timer == null)
+			{
+				return;
+			}
+
 			_timer.Tick -= TimerTick;
 			_timer.Stop();
 			_timer = null;
