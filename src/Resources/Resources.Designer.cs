@@ -277,33 +277,33 @@ namespace TwoHundredSitups.Resources {
             }
         }
         
-        public string String {
+        public string ReviewWorkoutView_SaveBtn {
             get {
-                return GetResourceString("String");
+                return GetResourceString("ReviewWorkoutView_SaveBtn");
             }
         }
         
-        public string String1 {
+        public string SettingsView_SoundSignal {
             get {
-                return GetResourceString("String1");
+                return GetResourceString("SettingsView_SoundSignal");
             }
         }
         
-        public string String2 {
+        public string SettingsView_Squats {
             get {
-                return GetResourceString("String2");
+                return GetResourceString("SettingsView_Squats");
             }
         }
         
-        public string String3 {
+        public string SettingsView_Dips {
             get {
-                return GetResourceString("String3");
+                return GetResourceString("SettingsView_Dips");
             }
         }
         
-        public string String4 {
+        public string SettingsView_Situps {
             get {
-                return GetResourceString("String4");
+                return GetResourceString("SettingsView_Situps");
             }
         }
         
@@ -490,11 +490,11 @@ namespace TwoHundredSitups.Resources {
             "SettingsView_ResetText",
             "SettingsView_Title",
             "SettingsView_Ver",
-            "String",
-            "String1",
-            "String2",
-            "String3",
-            "String4",
+            "ReviewWorkoutView_SaveBtn",
+            "SettingsView_SoundSignal",
+            "SettingsView_Squats",
+            "SettingsView_Dips",
+            "SettingsView_Situps",
             "TipsView_Line1",
             "TipsView_Line10",
             "TipsView_Line2",
