@@ -33,17 +33,16 @@ namespace TwoHundredSitups.Data
         {
             // Three days per week, so for example week 2, day 1 → index 3. 18 tables cover 6
             // weeks.
-            var week_day = (week - 1) * 3 + (day - 1);
-            var data = _data[week_day];
+            var workoutIndex = (week - 1) * 3 + (day - 1);
+            var table = _repetitions[workoutIndex];
 
             var result = new List<int>();
 
             // Each row is one set, and the set count differs by day (5, 8 or 9). Example:
             // GetWorkout(1,1,1) → 3,4,3,3,5.
-            for (var i = 0; i <= data.GetUpperBound(0); i++)
+            for (var i = 0; i <= table.GetUpperBound(0); i++)
             {
-                var reps = data[i, level - 1];
-                result.Add(reps);
+                result.Add(table[i, level - 1]);
             }
 
             return result;
@@ -52,7 +51,7 @@ namespace TwoHundredSitups.Data
         /// <summary>
         /// Each table has one row per set and one column per level.
         /// </summary>
-        private readonly int[][,] _data  = new[] {
+        private readonly int[][,] _repetitions = new[] {
             new int[,] { { 3,8,13 }, { 4,8,16 }, { 3,5,9 }, { 3,5,9 }, { 5,7,13 } },
             new int[,] { { 5,8,13 }, { 5,11,16 }, { 3,8,13 }, { 5,8,13 }, { 5,9,16 } },
             new int[,] { { 5,11,15 }, { 6,13,20 }, { 5,10,13 }, { 5,10,13 }, { 7,13,18 } },

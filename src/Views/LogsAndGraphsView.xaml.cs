@@ -174,11 +174,11 @@ namespace TwoHundredSitups.Views
                         var workout = stateKeeper.Workouts.Where(x => x.Week == currentWeek - 1 && x.Day == currentDay - 1).LastOrDefault();
                         if (workout != null)
                         {
-                            var sets = workout.Sets.Select(x => x.Repetitions).Sum();
+                            var repetitions = workout.Sets.Select(x => x.Repetitions).Sum();
                             var workoutReps = new GraphPoint
                                                   {
                                                       Day = 3*(week - 1) + day,
-                                                      Reps = sets
+                                                      Reps = repetitions
                                                   }; 
                             Workouts.Add(workoutReps);
                         }

@@ -51,12 +51,12 @@ namespace TwoHundredSitups.Views
                 StateKeeper stateKeeper = App.StateKeeper;
                 // State stores week, day and level zero-based; GetWorkout is called one-based. For
                 // example, Week 0, Day 2 asks for week 1, day 3.
-                var setsByWeeksAndDaysAndRanks = trainingProgram.GetWorkout(stateKeeper.Week + 1, stateKeeper.Day + 1, stateKeeper.Level + 1);
+                var repetitions = trainingProgram.GetWorkout(stateKeeper.Week + 1, stateKeeper.Day + 1, stateKeeper.Level + 1);
                 var observableCollection = new ObservableCollection<WorkoutSet>();
                 // Set numbers start at 1 and increase in the order GetWorkout yields the
                 // repetitions.
                 int set = 1;
-                foreach (var workoutSet in setsByWeeksAndDaysAndRanks.Select(reps => new WorkoutSet {
+                foreach (var workoutSet in repetitions.Select(reps => new WorkoutSet {
                     SetNumber = set++,
                     Repetitions = reps
                 })) 
